@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class PlayerControls : MonoBehaviour {
+	public static bool playerInWater = true;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ScoresManager : MonoBehaviour {
+	public static void ShowLeaderboard () {
+		Social.ShowLeaderboardUI();
+	}
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class SetupMainMenu : MonoBehaviour {
+	public static bool showOptions;
+}
