@@ -11,6 +11,7 @@ public class WhaleDetector : MonoBehaviour {
 				audio.Play ();
 				ArcadeManager.blowfishRunAway = true;
 				Debug.Log ("Whale detected");
+				WhaleControls.startFoward = true;
 			}
 			previousCollider = collider.tag;
 		}
@@ -18,5 +19,6 @@ public class WhaleDetector : MonoBehaviour {
 
 	void Start() {
 		previousCollider = string.Empty;
+		WhaleControls.startFoward = false;
 	}
 }
